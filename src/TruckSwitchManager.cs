@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TruckSwitchManager : MonoBehaviour
+{
+    public static int SELECTED_TRUCK;
+    public GameObject[] playerCars;
+}
