@@ -95,7 +95,7 @@ public class MonoBehaviour : Behaviour
     internal readonly List<IEnumerator> routines = new();
     public static void print(object message) => Console.WriteLine(message);
     public void StartCoroutine(IEnumerator routine) => routines.Add(routine);
-    public void StopCoroutine(IEnumerator routine) => routines.Remove(routine);
+    public void StopAllCoroutines() => routines.Clear();
 }
 
 public class WaitForSeconds

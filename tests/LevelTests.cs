@@ -44,6 +44,7 @@ public class LevelTests : Level
         GameObject.Frame();
         Assert.Equal(Color.green, colors["_Color"]);
         Assert.True(spot.parkingCompleteSlider.activeSelf);
+        spot.gameObject.SendMessage("Update");
         zones[0].SendMessage("OnTriggerExit", wheels[0]);
         GameObject.Frame();
         Assert.Equal(Color.white, colors["_Color"]);
